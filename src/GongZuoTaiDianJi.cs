@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class GongZuoTaiDianJi : MonoBehaviour
+{
+    RectTransform  QiangHuaPanl;//位置
+
+    Animator animator;
+    void Start ()
+    {
+        animator=GameObject.Find("Canvas/QiangHuaUI").gameObject.GetComponent<Animator>();
+        QiangHuaPanl =GameObject.Find("Canvas/QiangHuaUI").gameObject.GetComponent<RectTransform>();
+    }
+
+    public void OnMouseUp()
+    {
+         if(QiangHuaPanl.localPosition.x == 0)
+            {
+                animator.Play("QiangHuaUIDHH");
+            }
+            else
+            {
+                animator.Play("QiangHuaUIDHL");
+            }
+        
+    }
+
+    void Update ()
+    {
+
+    }
+}

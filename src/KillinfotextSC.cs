@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class KillinfotextSC : MonoBehaviour
+{
+    public void KillInfoText()
+    {
+        Destroy(gameObject);
+    }
+}

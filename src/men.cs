@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class men : MonoBehaviour
+{
+    private SpriteRenderer color;
+    private float rr = 1;
+    private bool yanseKG;
+    // Start is called before the first frame update
+    void Start()
+    {
+        //获取颜色组件
+        color = GetComponent<SpriteRenderer>();
+        rr = Random.Range(1, 500) / 100;
+    }
+    private void ColorJB()
+    {
+        if (rr >= 0 && yanseKG == false)
+        {
+            rr -= 0.003f;
+            color.color = new Color(rr, 1, 1, 1);
+            if (rr <= 0)
+            {
+                yanseKG = true;
+            }
+        }
+        if (rr <= 1 && yanseKG == true)
+        {
+            rr += 0.003f;
+            color.color = new Color(rr, 1, 1, 1);
+            if (rr >= 1)
+            {
+                yanseKG = false;
+            }
+        }
+    }
+    // Update is called once per frame
+    void Update()
+    {
+        ColorJB();
+    }
+}
