@@ -76,7 +76,7 @@ public class BuySC : MonoBehaviour
         }
         else
         {
-            XinXiPlan.GetComponent<XinXIsc>().TanChuxinxiPanlShangXian();
+            XinXiPlan.GetComponent<InfoPanelController>().TanChuxinxiPanlShangXian();
         }
         PlayerPrefs.SetInt("SaveZuanShi", JiNengZTSC.ZuanShi);
     }

@@ -55,7 +55,7 @@ public class ChouPiFuSC : MonoBehaviour
         }
         else
         {
-            XinXiPlan.GetComponent<XinXIsc>().TanChuxinxiPanl();
+            XinXiPlan.GetComponent<InfoPanelController>().TanChuxinxiPanl();
         }
         PlayerPrefs.SetInt("SaveZuanShi", JiNengZTSC.ZuanShi);
     }

@@ -480,7 +480,7 @@ public class JianSAVE : MonoBehaviour
         }
         else
         {
-            XinXiPlan.GetComponent<XinXIsc>().TanChuxinxiPanl();
+            XinXiPlan.GetComponent<InfoPanelController>().TanChuxinxiPanl();
         }
 
     }
@@ -629,7 +629,7 @@ public class JianSAVE : MonoBehaviour
         }
         else
         {
-            XinXiPlan.GetComponent<XinXIsc>().TanChuxinxiPanl();
+            XinXiPlan.GetComponent<InfoPanelController>().TanChuxinxiPanl();
         }
         PlayerPrefs.SetInt("SaveZuanShi", JiNengZTSC.ZuanShi);
         DuDang();

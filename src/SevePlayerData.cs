@@ -2,7 +2,7 @@
  * Loads the perk flags from PlayerPrefs in Awake and shows the stored best score. Start then adds
  * each owned perk's bonus to the shared stats on JiNengZTSC. Update calls Save every frame, which
  * raises the stored best score when the current total beats it and writes all flags back, so
- * PurchaseFlags and PlayerPrefs stay in step. Awake must run before Start, because Start reads
+ * CJSC's achievement flags and PlayerPrefs stay in step. Awake must run before Start, because Start reads
  * both the flags and the text that Awake finds.
  */
 using UnityEngine;
@@ -23,19 +23,19 @@ public class SevePlayerData : MonoBehaviour {
 
         // PlayerPrefs.GetInt gives 0 for a key never saved, so on a first run every flag is 0 and
         // no bonus applies.
-        PurchaseFlags.cj_ssss = PlayerPrefs.GetInt ("ssss");
-        PurchaseFlags.cj_xyh = PlayerPrefs.GetInt ("xyh");
-        PurchaseFlags.cj_sgjn = PlayerPrefs.GetInt ("sgjn");
-        PurchaseFlags.cj_lth = PlayerPrefs.GetInt ("lth");
-        PurchaseFlags.cj_lmz = PlayerPrefs.GetInt ("lmz");
-        PurchaseFlags.cj_100 = PlayerPrefs.GetInt ("100");
-        PurchaseFlags.cj_200 = PlayerPrefs.GetInt ("200");
-        PurchaseFlags.cj_233 = PlayerPrefs.GetInt ("233");
-        PurchaseFlags.cj_279 = PlayerPrefs.GetInt ("279");
-        PurchaseFlags.cj_300 = PlayerPrefs.GetInt ("300");
-        PurchaseFlags.cj_500 = PlayerPrefs.GetInt ("500");
-        PurchaseFlags.cj_800 = PlayerPrefs.GetInt ("800");
-        PurchaseFlags.cj_1000 = PlayerPrefs.GetInt ("1000");
+        CJSC.cj_ssss = PlayerPrefs.GetInt ("ssss");
+        CJSC.cj_xyh = PlayerPrefs.GetInt ("xyh");
+        CJSC.cj_sgjn = PlayerPrefs.GetInt ("sgjn");
+        CJSC.cj_lth = PlayerPrefs.GetInt ("lth");
+        CJSC.cj_lmz = PlayerPrefs.GetInt ("lmz");
+        CJSC.cj_100 = PlayerPrefs.GetInt ("100");
+        CJSC.cj_200 = PlayerPrefs.GetInt ("200");
+        CJSC.cj_233 = PlayerPrefs.GetInt ("233");
+        CJSC.cj_279 = PlayerPrefs.GetInt ("279");
+        CJSC.cj_300 = PlayerPrefs.GetInt ("300");
+        CJSC.cj_500 = PlayerPrefs.GetInt ("500");
+        CJSC.cj_800 = PlayerPrefs.GetInt ("800");
+        CJSC.cj_1000 = PlayerPrefs.GetInt ("1000");
         u_Jifenmaxtext = transform.Find ("Text/zuigaofentext").GetComponent<Text> ();//给最高分数赋值
 
     }
@@ -46,37 +46,37 @@ public class SevePlayerData : MonoBehaviour {
         // Bonuses are added to the current values rather than assigned, so the base values must be
         // reset before each run or they stack. Only these flags change stats; the other flags are
         // only loaded and saved.
-        if (PurchaseFlags.cj_ssss == 1) {
+        if (CJSC.cj_ssss == 1) {
             JiNengZTSC.PlayerHp += 3;
             JiNengZTSC.PlayerHpMXA += 3;
         }
-        if (PurchaseFlags.cj_xyh == 1) {
+        if (CJSC.cj_xyh == 1) {
             JiNengZTSC.JinBiBaoLv += 1;
         }
-        if (PurchaseFlags.cj_sgjn == 1) {
+        if (CJSC.cj_sgjn == 1) {
             JiNengZTSC.DianCiPaoGaiLv += 1;
             JiNengZTSC.DianGaiLv += 1;
             JiNengZTSC.XiXueGailv += 1;
         }
-        if (PurchaseFlags.cj_lth == 1) {
+        if (CJSC.cj_lth == 1) {
             JiNengZTSC.JinBiShuLiang += 5;
         }
-        if (PurchaseFlags.cj_lmz == 1) {
+        if (CJSC.cj_lmz == 1) {
             JiNengZTSC.JinBiShuLiang += 2;
         }
         // These stack with each other: owning sgjn, 200, 300 and 800 raises each of the three
         // chances by 1+1+1+2 = 5.
-        if (PurchaseFlags.cj_200 == 1) {
+        if (CJSC.cj_200 == 1) {
             JiNengZTSC.DianCiPaoGaiLv += 1;
             JiNengZTSC.DianGaiLv += 1;
             JiNengZTSC.XiXueGailv += 1;
         }
-        if (PurchaseFlags.cj_300 == 1) {
+        if (CJSC.cj_300 == 1) {
             JiNengZTSC.DianCiPaoGaiLv += 1;
             JiNengZTSC.DianGaiLv += 1;
             JiNengZTSC.XiXueGailv += 1;
         }
-        if (PurchaseFlags.cj_800 == 1) {
+        if (CJSC.cj_800 == 1) {
             JiNengZTSC.DianCiPaoGaiLv += 2;
             JiNengZTSC.DianGaiLv += 2;
             JiNengZTSC.XiXueGailv += 2;
@@ -91,19 +91,19 @@ public class SevePlayerData : MonoBehaviour {
             u_Jifenmaxtext.text = JiNengZTSC.ZongJiFen.ToString ();
             JiNengZTSC.JiFenShangChuan = true;//这个变量是防止只刷新最高分数覆盖
         }
-        PlayerPrefs.SetInt ("ssss", PurchaseFlags.cj_ssss);
-        PlayerPrefs.SetInt ("xyh", PurchaseFlags.cj_xyh);
-        PlayerPrefs.SetInt ("sgjn", PurchaseFlags.cj_sgjn);
-        PlayerPrefs.SetInt ("lth", PurchaseFlags.cj_lth);
-        PlayerPrefs.SetInt ("lmz", PurchaseFlags.cj_lmz);
-        PlayerPrefs.SetInt ("100", PurchaseFlags.cj_100);
-        PlayerPrefs.SetInt ("200", PurchaseFlags.cj_200);
-        PlayerPrefs.SetInt ("233", PurchaseFlags.cj_233);
-        PlayerPrefs.SetInt ("279", PurchaseFlags.cj_279);
-        PlayerPrefs.SetInt ("300", PurchaseFlags.cj_300);
-        PlayerPrefs.SetInt ("500", PurchaseFlags.cj_500);
-        PlayerPrefs.SetInt ("800", PurchaseFlags.cj_800);
-        PlayerPrefs.SetInt ("1000", PurchaseFlags.cj_1000);
+        PlayerPrefs.SetInt ("ssss", CJSC.cj_ssss);
+        PlayerPrefs.SetInt ("xyh", CJSC.cj_xyh);
+        PlayerPrefs.SetInt ("sgjn", CJSC.cj_sgjn);
+        PlayerPrefs.SetInt ("lth", CJSC.cj_lth);
+        PlayerPrefs.SetInt ("lmz", CJSC.cj_lmz);
+        PlayerPrefs.SetInt ("100", CJSC.cj_100);
+        PlayerPrefs.SetInt ("200", CJSC.cj_200);
+        PlayerPrefs.SetInt ("233", CJSC.cj_233);
+        PlayerPrefs.SetInt ("279", CJSC.cj_279);
+        PlayerPrefs.SetInt ("300", CJSC.cj_300);
+        PlayerPrefs.SetInt ("500", CJSC.cj_500);
+        PlayerPrefs.SetInt ("800", CJSC.cj_800);
+        PlayerPrefs.SetInt ("1000", CJSC.cj_1000);
         PlayerPrefs.Save ();
     }
 
