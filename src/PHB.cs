@@ -8,6 +8,9 @@ public class PHB : MonoBehaviour
     private TcpClient client;
     private NetworkStream sendStream;
     private byte[] sendBytes;
+    //排行榜服务器的地址和端口
+    public string host = "203.0.113.10";
+    public int port = 7725;
     // Start is called before the first frame update
     void Start()
     {
@@ -20,9 +23,11 @@ public class PHB : MonoBehaviour
         //假设标识符为真,并且玩家存活状态为假则进行
         if (JiNengZTSC.JiFenShangChuan == true && JiNengZTSC.PlayerCunHuo == false)
         {
+            StartCoroutine(upjifen());
         }
         else if (JiNengZTSC.YongHuKaiShiYouXi == false && JiNengZTSC.YongHuTuiChu == true)
         {
+            StartCoroutine(upjifen());
         }
     }
     IEnumerator upjifen()
@@ -31,7 +36,7 @@ public class PHB : MonoBehaviour
         {
             //姓名和分数以，分割--在QQ服务器上开放该端口，在入站规则中创建新的例外
             //输入ip地址和端口信息
-            client = new TcpClient("203.0.113.10", 7725);
+            client = new TcpClient(host, port);
             //创建数据流对象
             sendStream = client.GetStream();
             //如果玩家开始游戏则发送一个信息
@@ -70,6 +75,6 @@ public class PHB : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        
+        Shangchuanjifen();
     }
 }
