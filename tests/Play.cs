@@ -1,0 +1,54 @@
+// Plays a scene as the example host does: the host's scene builder and its commands. Each test starts
+// from the scripts' starting static values, its own PlayerPrefs file and a fixed random seed.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Play : IDisposable
+{
+    static readonly Dictionary<FieldInfo, object> start = typeof(JiNengZTSC).Assembly.GetTypes()
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
+    protected readonly List<string> log = new List<string>();
+
+    protected Play(int scene = 1)
+    {
+        foreach (var field in start) field.Key.SetValue(null, field.Value);
+        Time.timeScale = 1;
+        Engine.QuitRequested = false;
+        Engine.Output = log.Add;
+        PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+        UnityEngine.Random.InitState(1);
+        Engine.SceneBuilder = Scenes.Build;
+        Engine.LoadScene(scene);
+        Do("frames 1");
+    }
+
+    /// <summary>Runs host commands; a logged error fails the test.</summary>
+    protected void Do(params string[] commands)
+    {
+        foreach (string command in commands) Host.Run(command);
+        Assert.DoesNotContain(log, line => line.StartsWith("Error"));
+    }
+
+    protected static GameObject Go(string path) => Engine.Get(path);
+    protected static T Get<T>(string path) where T : class => Engine.Get(path).GetComponent<T>();
+    protected static string Text(string path) => Get<UnityEngine.UI.Text>(path).text;
+    protected static string Playing(string path) => Get<Animator>(path).playing;
+
+    /// <summary>Seeds the random draws so that the next one, made by draw, passes the check.</summary>
+    protected static void Seed(Func<bool> draw)
+    {
+        int seed = 0;
+        do UnityEngine.Random.InitState(++seed); while (!draw());
+        UnityEngine.Random.InitState(seed);
+    }
+
+    public void Dispose() { File.Delete(PlayerPrefs.path); }
+}
