@@ -42,6 +42,36 @@ public abstract class Play : IDisposable
     protected static string Text(string path) => Get<UnityEngine.UI.Text>(path).text;
     protected static string Playing(string path) => Get<Animator>(path).playing;
 
+    /// <summary>Enters the arena and runs frames until a spawner sends an enemy; then stops spawning and
+    /// runs the enemy's Start.</summary>
+    protected GameObject Enemy()
+    {
+        Do("send men OnMouseUp", "send Canvas/GuoDuCJ CJguodu2");
+        for (int i = 0; i < 1000; i++)
+        {
+            Do("frames 1 0.05");
+            GameObject enemy = Engine.Roots().FirstOrDefault(o => o.tag == "diren");
+            if (enemy == null) continue;
+            Do("set JiNengZTSC.shuaguaiKG False", "frames 1");
+            return enemy;
+        }
+        throw new InvalidOperationException("no enemy came");
+    }
+
+    /// <summary>A clone of the spawners' enemy N (1 to 6), as shuaguai makes it, after its Start.</summary>
+    protected GameObject Spawn(int n)
+    {
+        var enemy = UnityEngine.Object.Instantiate(Get<shuaguai>("shuaguai0").guaiwu[n - 1], Vector3.zero, Quaternion.Euler(0, 0, 0));
+        Do("frames 1");
+        return enemy;
+    }
+
+    /// <summary>The sword touches the enemy until it dies.</summary>
+    protected void Kill(GameObject enemy)
+    {
+        while (!enemy.GetComponent<Animator>().triggers.Contains("siwang")) enemy.SendMessage("OnTriggerStay2D", Get<Collider2D>("Players"));
+    }
+
     /// <summary>Seeds the random draws so that the next one, made by draw, passes the check.</summary>
     protected static void Seed(Func<bool> draw)
     {
