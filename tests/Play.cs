@@ -19,11 +19,18 @@ public abstract class Play : IDisposable
 
     protected Play(int scene = 1)
     {
+        PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+        Restart(scene);
+    }
+
+    /// <summary>Starts the game anew: the starting static values, PlayerPrefs read from its file.</summary>
+    protected void Restart(int scene = 1)
+    {
         foreach (var field in start) field.Key.SetValue(null, field.Value);
         Time.timeScale = 1;
         Engine.QuitRequested = false;
         Engine.Output = log.Add;
-        PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+        PlayerPrefs.path = PlayerPrefs.path;
         UnityEngine.Random.InitState(1);
         Engine.SceneBuilder = Scenes.Build;
         Engine.LoadScene(scene);
@@ -64,6 +71,15 @@ public abstract class Play : IDisposable
         var enemy = UnityEngine.Object.Instantiate(Get<shuaguai>("shuaguai0").guaiwu[n - 1], Vector3.zero, Quaternion.Euler(0, 0, 0));
         Do("frames 1");
         return enemy;
+    }
+
+    /// <summary>Kills an enemy that drops a sword; returns the drop after its Start.</summary>
+    protected GameObject Drop()
+    {
+        Spawn(1);
+        Seed(() => UnityEngine.Random.Range(0, 122) is 11 or 27);
+        Do("send diren1(Clone) xiaohui", "frames 1");
+        return Go("DiaoLuo(Clone)");
     }
 
     /// <summary>The sword touches the enemy until it dies.</summary>
