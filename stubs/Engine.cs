@@ -82,16 +82,7 @@ namespace UnityEngine
             if (!received) Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
 
-        public static GameObject Find(string name)
-        {
-            string[] parts = name.Split('/');
-            foreach (var root in Engine.Roots().Where(o => o.name == parts[0] && o.active))
-            {
-                Transform found = parts.Length == 1 ? root.transform : root.transform.Find(string.Join("/", parts.Skip(1)));
-                if (found != null && found.gameObject.activeInHierarchy) return found.gameObject;
-            }
-            return null;
-        }
+        public static GameObject Find(string name) { return Engine.Walk(name, true); }
         public static GameObject FindWithTag(string tag)
         {
             return Engine.objects.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy);
@@ -222,13 +213,15 @@ namespace UnityEngine
         public static IEnumerable<GameObject> Roots() { return objects.Where(o => o.transform.parent == null).ToList(); }
 
         /// <summary>The object at PATH from a root, active or not.</summary>
-        public static GameObject Get(string path)
+        public static GameObject Get(string path) { return Walk(path, false); }
+
+        internal static GameObject Walk(string path, bool activeOnly)
         {
             string[] parts = path.Split('/');
             foreach (var root in Roots().Where(o => o.name == parts[0]))
             {
                 Transform found = parts.Length == 1 ? root.transform : root.transform.Find(string.Join("/", parts.Skip(1)));
-                if (found != null) return found.gameObject;
+                if (found != null && (!activeOnly || found.gameObject.activeInHierarchy)) return found.gameObject;
             }
             return null;
         }
