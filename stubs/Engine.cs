@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 
 namespace UnityEngine
 {
@@ -77,7 +78,7 @@ namespace UnityEngine
                 if (method == null) continue;
                 received = true;
                 try { method.Invoke(script, method.GetParameters().Length == 0 ? null : new[] { value }); }
-                catch (TargetInvocationException e) { throw e.InnerException; }
+                catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
             }
             if (!received) Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
