@@ -471,11 +471,11 @@ public class JianSAVE : MonoBehaviour
             Jianshen.sprite = ZZSYJianshen.sprite;
             Jianbing.sprite = ZZSYJianbing.sprite;
             PlayerPrefs.SetInt("SaveZuanShi", JiNengZTSC.ZuanShi);
+            JiNengZTSC.QiangHua = 0;
             JianShuXingSave();
             UIqianghuatext.text = "";
             QHqianghuatext.text = "";
             ZZSYqianghuatext.text = "";
-            JiNengZTSC.QiangHua = 0;
             shifouxianghuabool = false;
         }
         else

@@ -115,7 +115,7 @@ public class SwordTests : Play
     {
         Do("set JiNengZTSC.ZuanShi 30", "set JiNengZTSC.QiangHua 3", "send Canvas/QiangHuaUI shifouqianghua", "send Canvas/QiangHuaUI ShuXingSuiJi");
         var stats = Get<DiaoLuoWu>("DiaoLuo2");
-        Assert.Equal((8, 8, 0), (JiNengZTSC.ZuanShi, PlayerPrefs.GetInt("SaveZuanShi"), JiNengZTSC.QiangHua));
+        Assert.Equal((8, 8, 0, 0), (JiNengZTSC.ZuanShi, PlayerPrefs.GetInt("SaveZuanShi"), JiNengZTSC.QiangHua, PlayerPrefs.GetInt("Saveqianghua")));
         Assert.Equal((stats.JianZGongjili[0], stats.JianZGongjili[0]), (PlayerPrefs.GetInt("Savezonggongji"), JiNengZTSC.GongJiLi));
         Assert.Contains("qh30", log);
     }
