@@ -81,7 +81,7 @@ public static class Scenes
             .Select(i => Engine.Prefab(Make("info" + i, typeof(RectTransform), typeof(Animator), typeof(KillinfotextSC)))).ToArray();
 
         // Four spawners around the arena, each facing its centre; entry 20 is the skill monster.
-        GameObject[] guaiwu = Enumerable.Range(0, 21).Select(i => enemies[i == 20 ? 5 : i % 6]).ToArray();
+        GameObject[] guaiwu = Enumerable.Range(0, 120).Select(i => enemies[i == 20 ? 5 : i % 6]).ToArray();
         foreach (int angle in new[] { 0, 90, 180, 270 })
         {
             GameObject spawner = Make("shuaguai" + angle, typeof(shuaguai));

@@ -73,10 +73,13 @@ public class ArenaTests : Play
     [InlineData("450", 70, 200, 2f)]
     [InlineData("800", 90, 266, 3f)]
     [InlineData("1500", 110, 300, 4f)]
+    [InlineData("2500", 1, 366, 5f)]
     public void SpawnTierFollowsTheScore(string score, int slowest, int fastest, float damage)
     {
         Do("send men OnMouseUp", "send Canvas/GuoDuCJ CJguodu2", "set Canvas/Text Text.text " + score, "frames 1");
         Assert.Equal((slowest, fastest, damage), (shuaguai.suijisudushangxiandirenx, shuaguai.suijisudushangxiandiren, JiNengZTSC.XiaoBinShangHai));
+        Do("frames 400 0.05");
+        Assert.True(Engine.Roots().Count(o => o.tag == "diren") >= 4);
     }
 
     [Fact]
