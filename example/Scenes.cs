@@ -182,8 +182,8 @@ public static class Scenes
         Make("Canvas/ChouJiangUI", typeof(ChouJiang_Jian));
         var lottery = Get<ChouJiang_Jian>("Canvas/ChouJiangUI");
         (lottery.JianshenRES, lottery.JianbingRES) = (Get<SpriteResolver>("Players/jianshen"), Get<SpriteResolver>("Players/jianbing"));
-        lottery.JianBingsp = Sprites("jianbing", 8);
-        lottery.JianShensp = Sprites("jianshen", 8);
+        lottery.JianBingsp = Sprites("jianbing", 9);
+        lottery.JianShensp = Sprites("jianshen", 9);
         lottery.JianBing = Images("Canvas/ChouJiangUI/JianBing", 8);
         lottery.JianShen = Images("Canvas/ChouJiangUI/JianShen", 8);
         lottery.BuyYuLanJian = Images("Canvas/Buy/YuLan/Jian", 2);

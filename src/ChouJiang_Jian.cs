@@ -85,7 +85,7 @@ public class ChouJiang_Jian : MonoBehaviour
             {
                 RandomTime = 0;
                 yc = 0;
-                int j = Random.Range(0, 7);
+                int j = Random.Range(0, 8);
                 for (int i = 0; i < JianBing.Length; i++)
                 {
                     JianBing[i].color = yuanshise;
@@ -152,7 +152,7 @@ public class ChouJiang_Jian : MonoBehaviour
             {
                 RandomTime2 = 0;
                 yc2 = 0;
-                int j = Random.Range(0, 7);
+                int j = Random.Range(0, 8);
                 for (int i = 0; i < JianBing.Length; i++)
                 {
                     JianShen[i].color = yuanshise;

@@ -52,13 +52,15 @@ public class SwordTests : Play
     {
         Do("send Canvas/ChouJiangUI ChouJiangAN");
         Assert.False(Get<Button>("Canvas/ChouJiangUI/ChouJiangButton").interactable);
-        Do("frames 4 1");
+        Do("frames 3 1");
+        Seed(() => Random.Range(0, 8) == 7);
+        Do("frames 1 1");
         string hilt = Get<Image>("Canvas/ChouJiangUI/YuLanJian1").sprite.name;
-        Assert.Matches("^jianbing[1-7]$", hilt);
+        Assert.Equal("jianbing8", hilt);
         Assert.NotEqual("0", Text("Canvas/ChouJiangUI/Shuzhi0"));
         Do("frames 4 1");
         string blade = Get<Image>("Canvas/ChouJiangUI/YuLanJian0").sprite.name;
-        Assert.Matches("^jianshen[1-7]$", blade);
+        Assert.Matches("^jianshen[1-8]$", blade);
         Assert.True(Get<Button>("Canvas/ChouJiangUI/ChouJiangButton").interactable);
         Assert.NotEqual("", Text("Canvas/ChouJiangUI/FuJia0"));
         Do("send Canvas/ChouJiangUI JianTongBu");
