@@ -47,7 +47,7 @@ public class direnjiaoben : MonoBehaviour
     void direnhpsuiji()
     {
         int suiji = Random.Range(0, 100);
-        if (JiNengZTSC.ZongJiFen<99)
+        if (JiNengZTSC.ZongJiFen<101)
         {
             if (suiji > 20)
             {
@@ -77,7 +77,7 @@ public class direnjiaoben : MonoBehaviour
                 DirenHP = Random.Range(20, 60);
             }
         }
-        if (JiNengZTSC.ZongJiFen > 201 && JiNengZTSC.ZongJiFen < 301)
+        if (JiNengZTSC.ZongJiFen > 200 && JiNengZTSC.ZongJiFen < 301)
         {
             if (suiji > 20)
             {
@@ -92,7 +92,7 @@ public class direnjiaoben : MonoBehaviour
                 DirenHP = Random.Range(20, 60);
             }
         }
-        if (JiNengZTSC.ZongJiFen > 301 && JiNengZTSC.ZongJiFen < 401)
+        if (JiNengZTSC.ZongJiFen > 300 && JiNengZTSC.ZongJiFen < 401)
         {
             if (suiji > 20)
             {
@@ -107,7 +107,7 @@ public class direnjiaoben : MonoBehaviour
                 DirenHP = Random.Range(20, 60);
             }
         }
-        if(JiNengZTSC.ZongJiFen>401 && JiNengZTSC.ZongJiFen < 501)
+        if(JiNengZTSC.ZongJiFen>400 && JiNengZTSC.ZongJiFen < 501)
         {
             if (suiji > 20)
             {
@@ -122,7 +122,7 @@ public class direnjiaoben : MonoBehaviour
                 DirenHP = Random.Range(33, 60);
             }
         }
-        if (JiNengZTSC.ZongJiFen > 501 && JiNengZTSC.ZongJiFen < 601)
+        if (JiNengZTSC.ZongJiFen > 500 && JiNengZTSC.ZongJiFen < 601)
         {
             if (suiji > 20)
             {
@@ -137,7 +137,7 @@ public class direnjiaoben : MonoBehaviour
                 DirenHP = Random.Range(33, 70);
             }
         }
-        if (JiNengZTSC.ZongJiFen > 701 && JiNengZTSC.ZongJiFen < 801)
+        if (JiNengZTSC.ZongJiFen > 600 && JiNengZTSC.ZongJiFen < 801)
         {
             if (suiji > 20)
             {
@@ -152,7 +152,7 @@ public class direnjiaoben : MonoBehaviour
                 DirenHP = Random.Range(43, 233);
             }
         }
-        if (JiNengZTSC.ZongJiFen > 801 && JiNengZTSC.ZongJiFen < 901)
+        if (JiNengZTSC.ZongJiFen > 800 && JiNengZTSC.ZongJiFen < 901)
         {
             if (suiji > 20)
             {
@@ -167,7 +167,7 @@ public class direnjiaoben : MonoBehaviour
                 DirenHP = Random.Range(43, 233);
             }
         }
-        if (JiNengZTSC.ZongJiFen > 1001)
+        if (JiNengZTSC.ZongJiFen > 900)
         {
             if (suiji > 20)
             {

@@ -20,6 +20,10 @@ public class FightTests : Play
         Do("frames 1");
         Assert.Null(enemy.transform.Find("playeryinying"));
         Assert.Null(enemy.GetComponent<BoxCollider2D>());
+        Do("set JiNengZTSC.ZongJiFen 650");
+        GameObject later = Spawn(1);
+        later.SendMessage("OnTriggerStay2D", Get<Collider2D>("Players"));
+        Assert.DoesNotContain("siwang", later.GetComponent<Animator>().triggers);
     }
 
     [Fact]
