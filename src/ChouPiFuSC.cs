@@ -44,6 +44,7 @@ public class ChouPiFuSC : MonoBehaviour
 
     public void ChouWaiGuanKG()
     {
+        if (choupifubool) return;
         if (JiNengZTSC.ZuanShi-22>=0)
         {
             JiNengZTSC.ZuanShi -= 22;

@@ -19,8 +19,8 @@ public class SwordTests : Play
     [Fact]
     public void SkinLotteryDressesSavesUndressesAndRestores()
     {
-        Do("set JiNengZTSC.ZuanShi 30", "send Canvas/ChouPiFuPanel ChouWaiGuanKG", "frames 3 1");
-        Assert.Equal((8, 8), (JiNengZTSC.ZuanShi, PlayerPrefs.GetInt("SaveZuanShi")));
+        Do("set JiNengZTSC.ZuanShi 52", "send Canvas/ChouPiFuPanel ChouWaiGuanKG", "frames 1", "send Canvas/ChouPiFuPanel ChouWaiGuanKG", "frames 3 1");
+        Assert.Equal((30, 30), (JiNengZTSC.ZuanShi, PlayerPrefs.GetInt("SaveZuanShi")));
         var panel = Get<ChouPiFuSC>("Canvas/ChouPiFuPanel");
         int won = System.Array.FindIndex(panel.waiguanyanse, slot => slot.color.Equals(Color.green));
         string part = won < 4 ? "shenti" : won < 10 ? "jiao" : "maozi", skin = panel.waiguan[won].sprite.name;
