@@ -492,7 +492,7 @@ public class JianSAVE : MonoBehaviour
         if (0 <= JiNengZTSC.ZuanShi - 22)
         {
             Debug.Log("qh" + JiNengZTSC.ZuanShi);
-            JiNengZTSC.ZuanShi -= 22;
+            if (JiNengZTSC.QiangHua < 10) JiNengZTSC.ZuanShi -= 22;
             if (JiNengZTSC.QiangHua == 0)
             {
 

@@ -128,12 +128,13 @@ public class SwordTests : Play
     [InlineData(1, 65, 2, "强化成功了！")]
     [InlineData(5, 50, 4, "emmm本次强化失败了-。-")]
     [InlineData(9, 32, 10, "强化成功了！")]
+    [InlineData(10, 0, 10, "")]
     public void EnhanceSucceedsAtFallingOddsAndStepsBackOnFailure(int level, int draw, int after, string message)
     {
         Do("set JiNengZTSC.ZuanShi 22", "set JiNengZTSC.QiangHua " + level);
         Seed(() => Random.Range(0, 100) == draw);
         Do("send Canvas/QiangHuaUI QiangHua");
-        Assert.Equal((0, after, message), (JiNengZTSC.ZuanShi, JiNengZTSC.QiangHua, Text("Canvas/QiangHuaUI/chenggongtext")));
+        Assert.Equal((level < 10 ? 0 : 22, after, message), (JiNengZTSC.ZuanShi, JiNengZTSC.QiangHua, Text("Canvas/QiangHuaUI/chenggongtext")));
         Assert.Equal(after, PlayerPrefs.GetInt("Saveqianghua"));
         Do("send Canvas/QiangHuaUI qianghuaShuzhiGuiling", "send Canvas/QiangHuaUI qianghuatextguiling");
         Assert.Equal((0, 0, ""), (JiNengZTSC.QiangHua, PlayerPrefs.GetInt("Saveqianghua"), Text("Canvas/QiangHuaUI/chenggongtext")));
