@@ -42,6 +42,7 @@ public class Camer : MonoBehaviour
             if(xjzd > 0.1f)
             {
                 ccamera.transform.localPosition = new Vector3(0, 0, -10);
+                deltaPos = Vector3.zero;
                 xjzd = 0;
                 JiNengZTSC.zdkg = false;
             }
