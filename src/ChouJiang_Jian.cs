@@ -175,19 +175,19 @@ public class ChouJiang_Jian : MonoBehaviour
         {
             jianbingsuijishuzhi = Random.Range(1, 2);
         }
-        else if (jibingshuzhi > 15 && jibingshuzhi < 30)
+        else if (jibingshuzhi > 15 && jibingshuzhi <= 30)
         {
             jianbingsuijishuzhi = Random.Range(2, 3);
         }
-        else if (jibingshuzhi > 8 && jibingshuzhi < 15)
+        else if (jibingshuzhi > 8 && jibingshuzhi <= 15)
         {
             jianbingsuijishuzhi = Random.Range(3, 4);
         }
-        else if (jibingshuzhi > 3 && jibingshuzhi < 8)
+        else if (jibingshuzhi > 3 && jibingshuzhi <= 8)
         {
             jianbingsuijishuzhi = Random.Range(4, 5);
         }
-        else if (jibingshuzhi > 0 && jibingshuzhi < 3)
+        else if (jibingshuzhi > 0 && jibingshuzhi <= 3)
         {
             jianbingsuijishuzhi = Random.Range(5, 9);
         }
@@ -354,6 +354,10 @@ public class ChouJiang_Jian : MonoBehaviour
                 if (FuJiaText[i].text != "无附加属性")
                 {
                     PlayerPrefs.SetInt("FuJiaShuZhiTextSave" + (i + 1).ToString(), int.Parse(FuJiashuzhiText[i].text));
+                }
+                else
+                {
+                    PlayerPrefs.DeleteKey("FuJiaShuZhiTextSave" + (i + 1).ToString());
                 }
             }
             else

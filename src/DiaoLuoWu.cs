@@ -86,16 +86,16 @@ public class DiaoLuoWu : MonoBehaviour
         int sj=Random.Range(0,100);
         if(sj>30){
             SXZ= Random.Range(1,2);
-        }else if(sj>15 &&sj<30){
+        }else if(sj>15 &&sj<=30){
             SXZ= Random.Range(2,3);
         }
-        else if(sj>8 &&sj<15){
+        else if(sj>8 &&sj<=15){
             SXZ= Random.Range(3,4);
         }
-        else if(sj>3 &&sj<8){
+        else if(sj>3 &&sj<=8){
             SXZ= Random.Range(4,5);
         }
-        else if(sj>0 &&sj<3){
+        else if(sj>0 &&sj<=3){
             SXZ= Random.Range(5,9);
         }
         else if(sj==0)

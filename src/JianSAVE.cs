@@ -390,6 +390,10 @@ public class JianSAVE : MonoBehaviour
 
                     PlayerPrefs.SetInt("FuJiaShuZhiTextSave" + (i + 1), int.Parse(DLFJshuzhitext[i].text));
                 }
+                else
+                {
+                    PlayerPrefs.DeleteKey("FuJiaShuZhiTextSave" + (i + 1));
+                }
             }
 
             else
