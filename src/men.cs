@@ -10,7 +10,7 @@ public class men : MonoBehaviour
     {
         //获取颜色组件
         color = GetComponent<SpriteRenderer>();
-        rr = Random.Range(1, 500) / 100;
+        rr = Random.Range(1, 500) / 100f;
     }
     private void ColorJB()
     {
