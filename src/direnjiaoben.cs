@@ -265,7 +265,7 @@ public class direnjiaoben : MonoBehaviour
         }
     }
     void xixuepanduan() {
-        if (Random.Range(0,101)<= JiNengZTSC.XiXueGailv && JiNengZTSC.BDJN_xixuebool)
+        if (Random.Range(1,101)<= JiNengZTSC.XiXueGailv && JiNengZTSC.BDJN_xixuebool)
         {
             if (JiNengZTSC.PlayerHp < JiNengZTSC.PlayerHpMXA)
             {
@@ -342,6 +342,10 @@ public class direnjiaoben : MonoBehaviour
                 if (JiNengZTSC.DianDCTime - (JiNengZTSC.DianTime - 60) > JiNengZTSC.DianDCTimeMXA)
                 {
                     JiNengZTSC.DianTime = JiNengZTSC.DianDCTime - JiNengZTSC.DianDCTimeMXA;
+                }
+                else
+                {
+                    JiNengZTSC.DianTime = JiNengZTSC.DianTime - 60;
                 }
             }
         }
