@@ -65,7 +65,7 @@ public class panljiaoben : MonoBehaviour {
         JiNengZTSC.ZongJiFen = 0;
         JiNengZTSC.PlayerHpMXA = 10;
         JiNengZTSC.PlayerHp = 10;
-        JiNengZTSC.JinBiBaoLv = 30;
+        JiNengZTSC.JinBiBaoLv = 35;
         JiNengZTSC.JinBiShuLiang = 10;
         JiNengZTSC.ZuanShiHuanJinBiCiShu = 0;
         JiNengZTSC.PlayerCunHuo = true;
@@ -75,7 +75,7 @@ public class panljiaoben : MonoBehaviour {
 
         JiNengZTSC.IsFanXiang = false;
         JiNengZTSC.FanXiangDeBuffTime = 0;
-        JiNengZTSC.FanXiangDeBuffDcTime = 8;
+        JiNengZTSC.FanXiangDeBuffDcTime = 7;
 
         JiNengZTSC.IsGuanDeng = false;
         JiNengZTSC.KaiGuanDengDeBuffTime = 0;
@@ -83,7 +83,7 @@ public class panljiaoben : MonoBehaviour {
 
         JiNengZTSC.IsXuanZhuan = false;
         JiNengZTSC.XuanZhuanDeBuffTime = 0;
-        JiNengZTSC.XuanZhuanDeBuffDcTime = 12;
+        JiNengZTSC.XuanZhuanDeBuffDcTime = 22;
 
         JiNengZTSC.BDJN_xixuebool = false;
         JiNengZTSC.BDJN_diancipaobool = false;
@@ -101,11 +101,12 @@ public class panljiaoben : MonoBehaviour {
         JiNengZTSC.ShiJianHuanDongBool = false;
         JiNengZTSC.ShiJianHuanDongCiShu = 0;
         JiNengZTSC.ShiJianHuanDongTime=0;
-        JiNengZTSC.ShiJianHuanDongDcTime = 6;
+        JiNengZTSC.ShiJianHuanDongDcTime = 4;
         JiNengZTSC.XiaoBinShangHai=1;
         JiNengZTSC.BuyKaiGuanZT=false;
         JiNengZTSC.InfoIndex=-1;
-        shuaguai.suijisudushangxiandiren=200;
+        shuaguai.suijisudushangxiandiren=100;
+        shuaguai.suijisudushangxiandirenx=1;
         JiNengZTSC.BDJN_dianlengque=6;
 
         JiNengZTSC.QiangHua = 0;

@@ -45,7 +45,7 @@ public class PanelTests : Play
         Do("set JiNengZTSC.PlayerCunHuo False", "set JiNengZTSC.ZongJiFen 50", "set JiNengZTSC.JinBiShuLiang 3", "frames 16");
         Assert.Equal("zailaiyici", Get<Image>("Canvas/Panel/zailaiyiciButton").sprite.name);
         Do("send Canvas/Panel Retry");
-        Assert.Equal((0, 10, 30, true), (JiNengZTSC.ZongJiFen, JiNengZTSC.JinBiShuLiang, JiNengZTSC.JinBiBaoLv, JiNengZTSC.PlayerCunHuo));
+        Assert.Equal((0, 10, 35, true), (JiNengZTSC.ZongJiFen, JiNengZTSC.JinBiShuLiang, JiNengZTSC.JinBiBaoLv, JiNengZTSC.PlayerCunHuo));
         Do("frames 1");
         Assert.NotSame(canvas, Go("Canvas"));
         Assert.Equal(1, Engine.ActiveScene);
