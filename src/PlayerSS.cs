@@ -36,7 +36,7 @@ public class PlayerSS : MonoBehaviour
                 {
                     CJSC.zongfenlianxujilu1 = 0;
                 }
-                if (JiNengZTSC.ZongJiFen < 99 && JiNengZTSC.ZongJiFen > 66)
+                if (JiNengZTSC.ZongJiFen < 99 && JiNengZTSC.ZongJiFen >= 66)
                 {
                     //如果总积分在66到99之间
                     CJSC.zongfenlianxujilu2++;
@@ -61,7 +61,7 @@ public class PlayerSS : MonoBehaviour
         if (collider.name == "diren5(Clone)")
         {
             //随机生成3中负面回血方式
-            int jilu=Random.Range(0, 4);
+            int jilu=Random.Range(0, 3);
             //负面回血一
             if(jilu == 0)
             {

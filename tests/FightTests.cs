@@ -100,11 +100,10 @@ public class FightTests : Play
     [InlineData(0, 3)]
     [InlineData(1, 4)]
     [InlineData(2, 5)]
-    [InlineData(3, -2)]
     public void TheDebuffEnemyGivesARandomDebuff(int draw, int popup)
     {
         Spawn(5);
-        Seed(() => Random.Range(0, 4) == draw);
+        Seed(() => Random.Range(0, 3) == draw);
         Do("send Players/shenti OnTriggerEnter2D diren5(Clone)");
         Assert.Equal((draw == 0, draw == 1, draw == 2), (JiNengZTSC.IsFanXiang, JiNengZTSC.IsGuanDeng, JiNengZTSC.IsXuanZhuan));
         Assert.Equal(popup, JiNengZTSC.InfoIndex);
