@@ -93,7 +93,7 @@ public class ChouJiang_Jian : MonoBehaviour
                 JianBing[j].color = Color.green;
                 jianbingbool = false;
                 jianshenbool = true;
-                yulanJian[1].GetComponent<Image>().sprite = JianBingsp[j+1];
+                yulanJian[1].sprite = JianBingsp[j+1];
                 JBindxsave = j + 1;
                 int sjshuzhi = Random.Range(0, 100);
                 if(sjshuzhi<70&& sjshuzhi >=20)
@@ -159,7 +159,7 @@ public class ChouJiang_Jian : MonoBehaviour
                 }
                 JianShen[j].color = Color.green;
                 jianshenbool = false;
-                yulanJian[0].GetComponent<Image>().sprite = JianShensp[j + 1];
+                yulanJian[0].sprite = JianShensp[j + 1];
                 JSindxsave = j + 1;
                 Shuzhitext[1].text = (JianBingShuZhiSuiJi()).ToString();
                 FuJiaShuXingSuiJi();
@@ -372,10 +372,10 @@ public class ChouJiang_Jian : MonoBehaviour
     {
         JianshenRES.SetCategoryAndLabel(JianshenRES.GetCategory(), JianShensp[PlayerPrefs.GetInt("J_JS")].name);
         JianbingRES.SetCategoryAndLabel(JianbingRES.GetCategory(), JianBingsp[PlayerPrefs.GetInt("J_JB")].name);
-        yulanJian[0].GetComponent<Image>().sprite = JianShensp[PlayerPrefs.GetInt("J_JS")];
-        yulanJian[1].GetComponent<Image>().sprite = JianBingsp[PlayerPrefs.GetInt("J_JB")];
-        BuyYuLanJian[0].GetComponent<Image>().sprite = JianShensp[PlayerPrefs.GetInt("J_JS")];
-        BuyYuLanJian[1].GetComponent<Image>().sprite = JianBingsp[PlayerPrefs.GetInt("J_JB")];
+        yulanJian[0].sprite = JianShensp[PlayerPrefs.GetInt("J_JS")];
+        yulanJian[1].sprite = JianBingsp[PlayerPrefs.GetInt("J_JB")];
+        BuyYuLanJian[0].sprite = JianShensp[PlayerPrefs.GetInt("J_JS")];
+        BuyYuLanJian[1].sprite = JianBingsp[PlayerPrefs.GetInt("J_JB")];
         JiNengZTSC.GongJiLi = PlayerPrefs.GetInt("J_GJ");
         JiNengZTSC.JiTuiLi += PlayerPrefs.GetInt("J_JT");
         Shuzhitext[0].text = PlayerPrefs.GetInt("J_JT").ToString();

@@ -7,8 +7,8 @@ public class GongZuoTaiDianJi : MonoBehaviour
     Animator animator;
     void Start ()
     {
-        animator=GameObject.Find("Canvas/QiangHuaUI").gameObject.GetComponent<Animator>();
-        QiangHuaPanl =GameObject.Find("Canvas/QiangHuaUI").gameObject.GetComponent<RectTransform>();
+        animator=GameObject.Find("Canvas/QiangHuaUI").GetComponent<Animator>();
+        QiangHuaPanl =GameObject.Find("Canvas/QiangHuaUI").GetComponent<RectTransform>();
     }
 
     public void OnMouseUp()

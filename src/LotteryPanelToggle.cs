@@ -10,8 +10,8 @@ public class LotteryPanelToggle : MonoBehaviour {
     Animator animator;
 
     void Start () {
-        animator = GameObject.Find ("Canvas/ChouPiFuPanel").gameObject.GetComponent<Animator> ();
-        ChouJiangPanl = GameObject.Find ("Canvas/ChouPiFuPanel").gameObject.GetComponent<RectTransform> ();
+        animator = GameObject.Find ("Canvas/ChouPiFuPanel").GetComponent<Animator> ();
+        ChouJiangPanl = GameObject.Find ("Canvas/ChouPiFuPanel").GetComponent<RectTransform> ();
 
     }
 

@@ -26,7 +26,7 @@ public class TanchuUIDHSC : MonoBehaviour {
         Time.timeScale = 1f;
 
         diaoluowu.GetComponent<DiaoLuoWu> ().XiaoHui ();
-        Destroy (diaoluowu.gameObject);
+        Destroy (diaoluowu);
     }
 
     void Update () {
