@@ -46,7 +46,7 @@ public class JianSAVE : MonoBehaviour
     public SpriteResolver JianbingRES;
 
     private GameObject DiaoLuo2;
-    private bool shifouxianghuabool;
+    private bool shifouqianghuabool;
     private GameObject XinXiPlan;
 
     public Text qianghuachenggongtext;
@@ -61,29 +61,29 @@ public class JianSAVE : MonoBehaviour
 
     public void shifouqianghua()
     {
-        shifouxianghuabool = true;
+        shifouqianghuabool = true;
     }
     //-----------------------------------------------
     //丢落物和代替丢落物的剑数回返
     //-----------------------------------------------
     public int GongJiFanHui(int fanhuizhi,bool leibie)
     {
-        int tursei=-1;
-        if (!shifouxianghuabool)
+        int jieguo=-1;
+        if (!shifouqianghuabool)
         {
             if (leibie)
             {
                 if (fanhuizhi == 0)
                 {
-                    tursei = GameObject.FindGameObjectWithTag("diaoluowu").GetComponent<DiaoLuoWu>().JianZGongjili[0];
+                    jieguo = GameObject.FindGameObjectWithTag("diaoluowu").GetComponent<DiaoLuoWu>().JianZGongjili[0];
                 }
                 else if (fanhuizhi == 1)
                 {
-                    tursei = GameObject.FindGameObjectWithTag("diaoluowu").GetComponent<DiaoLuoWu>().JianZGongjili[1];
+                    jieguo = GameObject.FindGameObjectWithTag("diaoluowu").GetComponent<DiaoLuoWu>().JianZGongjili[1];
                 }
                 else if (fanhuizhi == 2)
                 {
-                    tursei = GameObject.FindGameObjectWithTag("diaoluowu").GetComponent<DiaoLuoWu>().JianZGongjili[2];
+                    jieguo = GameObject.FindGameObjectWithTag("diaoluowu").GetComponent<DiaoLuoWu>().JianZGongjili[2];
                 }
 
             }
@@ -91,33 +91,33 @@ public class JianSAVE : MonoBehaviour
             {
                 if (fanhuizhi == 0)
                 {
-                    tursei = GameObject.FindGameObjectWithTag("diaoluowu").GetComponent<DiaoLuoWu>().JianZJituili[0];
+                    jieguo = GameObject.FindGameObjectWithTag("diaoluowu").GetComponent<DiaoLuoWu>().JianZJituili[0];
                 }
                 else if (fanhuizhi == 1)
                 {
-                    tursei = GameObject.FindGameObjectWithTag("diaoluowu").GetComponent<DiaoLuoWu>().JianZJituili[1];
+                    jieguo = GameObject.FindGameObjectWithTag("diaoluowu").GetComponent<DiaoLuoWu>().JianZJituili[1];
                 }
                 else if (fanhuizhi == 2)
                 {
-                    tursei = GameObject.FindGameObjectWithTag("diaoluowu").GetComponent<DiaoLuoWu>().JianZJituili[2];
+                    jieguo = GameObject.FindGameObjectWithTag("diaoluowu").GetComponent<DiaoLuoWu>().JianZJituili[2];
                 }
             }
         }
-        else if(shifouxianghuabool)
+        else if(shifouqianghuabool)
         {
             if (leibie)
             {
                 if (fanhuizhi == 0)
                 {
-                    tursei = GameObject.Find("DiaoLuo2").GetComponent<DiaoLuoWu>().JianZGongjili[0];
+                    jieguo = GameObject.Find("DiaoLuo2").GetComponent<DiaoLuoWu>().JianZGongjili[0];
                 }
                 else if (fanhuizhi == 1)
                 {
-                    tursei = GameObject.Find("DiaoLuo2").GetComponent<DiaoLuoWu>().JianZGongjili[1];
+                    jieguo = GameObject.Find("DiaoLuo2").GetComponent<DiaoLuoWu>().JianZGongjili[1];
                 }
                 else if (fanhuizhi == 2)
                 {
-                    tursei = GameObject.Find("DiaoLuo2").GetComponent<DiaoLuoWu>().JianZGongjili[2];
+                    jieguo = GameObject.Find("DiaoLuo2").GetComponent<DiaoLuoWu>().JianZGongjili[2];
                 }
 
             }
@@ -125,19 +125,19 @@ public class JianSAVE : MonoBehaviour
             {
                 if (fanhuizhi == 0)
                 {
-                    tursei = GameObject.Find("DiaoLuo2").GetComponent<DiaoLuoWu>().JianZJituili[0];
+                    jieguo = GameObject.Find("DiaoLuo2").GetComponent<DiaoLuoWu>().JianZJituili[0];
                 }
                 else if (fanhuizhi == 1)
                 {
-                    tursei = GameObject.Find("DiaoLuo2").GetComponent<DiaoLuoWu>().JianZJituili[1];
+                    jieguo = GameObject.Find("DiaoLuo2").GetComponent<DiaoLuoWu>().JianZJituili[1];
                 }
                 else if (fanhuizhi == 2)
                 {
-                    tursei = GameObject.Find("DiaoLuo2").GetComponent<DiaoLuoWu>().JianZJituili[2];
+                    jieguo = GameObject.Find("DiaoLuo2").GetComponent<DiaoLuoWu>().JianZJituili[2];
                 }
             }
         }
-        return tursei;
+        return jieguo;
     }
 
     //-----------------------------------------------
@@ -480,7 +480,7 @@ public class JianSAVE : MonoBehaviour
             UIqianghuatext.text = "";
             QHqianghuatext.text = "";
             ZZSYqianghuatext.text = "";
-            shifouxianghuabool = false;
+            shifouqianghuabool = false;
         }
         else
         {

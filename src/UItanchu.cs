@@ -17,7 +17,7 @@ public class UItanchu : MonoBehaviour {
     /// <summary>
     /// Fade progress; once it stays at 1 or more, the HP check stops firing again.
     /// </summary>
-    float aa = 0;
+    float PanelAlpha = 0;
     void Start () {
         kuaijianAN = GameObject.Find ("Canvas/KuaiJianButton").GetComponent<Button> ();
         PanelCanvasGroup = GameObject.Find ("Canvas/Panel").GetComponent<CanvasGroup> ();
@@ -25,23 +25,23 @@ public class UItanchu : MonoBehaviour {
     }
     void Uitanchuff () {
         // && binds before ||, so this reads (HP <= 0 and fade unfinished) or pause pressed.
-        if (JiNengZTSC.PlayerHp <= 0 && aa < 1f || zantingANbool) {
+        if (JiNengZTSC.PlayerHp <= 0 && PanelAlpha < 1f || zantingANbool) {
             UItanchuBool = true;
             Time.timeScale = 0;
             if (UItanchuBool) {
                 // Rises by 2 per real second, so the panel reaches full alpha in 0.5 s; at 60 fps
                 // each frame adds about 0.033.
-                aa += Time.unscaledDeltaTime * 2;
-                PanelCanvasGroup.alpha = aa;
-                if (aa >= 1f) {
+                PanelAlpha += Time.unscaledDeltaTime * 2;
+                PanelCanvasGroup.alpha = PanelAlpha;
+                if (PanelAlpha >= 1f) {
                     PanelCanvasGroup.interactable = true;
                     PanelCanvasGroup.blocksRaycasts = true;
                     UItanchuBool = false;
                     zantingANbool = false;
-                    // Resetting aa only while PlayerCunHuo is true lets a later pause fade the
+                    // Resetting PanelAlpha only while PlayerCunHuo is true lets a later pause fade the
                     // panel in again.
                     if (JiNengZTSC.PlayerCunHuo == true) {
-                        aa=0;
+                        PanelAlpha=0;
                     }
                 }
             }

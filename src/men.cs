@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class men : MonoBehaviour
 {
-    private SpriteRenderer color;
+    private SpriteRenderer spriteRenderer;
     private float rr = 1;
     private bool yanseKG;
     // Start is called before the first frame update
     void Start()
     {
         //获取颜色组件
-        color = GetComponent<SpriteRenderer>();
+        spriteRenderer = GetComponent<SpriteRenderer>();
         rr = Random.Range(1, 500) / 100f;
     }
     private void ColorJB()
@@ -17,7 +17,7 @@ public class men : MonoBehaviour
         if (rr >= 0 && yanseKG == false)
         {
             rr -= 0.003f;
-            color.color = new Color(rr, 1, 1, 1);
+            spriteRenderer.color = new Color(rr, 1, 1, 1);
             if (rr <= 0)
             {
                 yanseKG = true;
@@ -26,7 +26,7 @@ public class men : MonoBehaviour
         if (rr <= 1 && yanseKG == true)
         {
             rr += 0.003f;
-            color.color = new Color(rr, 1, 1, 1);
+            spriteRenderer.color = new Color(rr, 1, 1, 1);
             if (rr >= 1)
             {
                 yanseKG = false;

@@ -17,7 +17,7 @@ public class panljiaoben : MonoBehaviour {
     Button zailaiyicibtn;
     float yanchituichutime;
     bool tuichutimebool;
-    float tmep;
+    float genghuantime;
     void Start () {
         zongfen = transform.Find ("zuihoudefen").GetComponent<Text> ();
         PanelCanvasGroup = GetComponent<CanvasGroup> ();
@@ -32,8 +32,8 @@ public class panljiaoben : MonoBehaviour {
     }
     void genghuantupian () {
         // Unscaled time keeps the swap going while the panel holds timeScale at 0.
-        tmep += Time.unscaledDeltaTime;
-        if (tmep > 0.3f) {
+        genghuantime += Time.unscaledDeltaTime;
+        if (genghuantime > 0.3f) {
             // UItupian[1] shows while PlayerCunHuo is true and UItupian[0] otherwise, so the array
             // needs at least two sprites.
             if (JiNengZTSC.PlayerCunHuo) {
@@ -41,7 +41,7 @@ public class panljiaoben : MonoBehaviour {
             } else {
                 zailaiyicibtn.image.sprite = UItupian[0];
             }
-            tmep = 0.0f;
+            genghuantime = 0.0f;
         }
     }
     //这个函数是重新开始游戏调用的
